@@ -36,7 +36,7 @@ public class Tool_select : MonoBehaviour {
             if(item_store.wood >= 50){
             item_store.tool02 = 1;
             item_store.wood = item_store.wood - 50;
-            ImgCraftTool[2].active = false;
+            ImgCraftTool[1].active = false;
             }        
             wsfText.text = "wood:50";
         }
@@ -51,7 +51,7 @@ public class Tool_select : MonoBehaviour {
             item_store.tool03 = 1;
             item_store.wood = item_store.wood - 100;
             item_store.stone = item_store.stone - 50;
-            ImgCraftTool[3].active = false;
+            ImgCraftTool[2].active = false;
             }        
             wsfText.text = "wood:100 stone:50";
         }
@@ -66,7 +66,7 @@ public class Tool_select : MonoBehaviour {
             item_store.tool04 = 1;
             item_store.wood = item_store.wood - 100;
             item_store.stone = item_store.stone - 100;
-            ImgCraftTool[4].active = false;
+            ImgCraftTool[3].active = false;
             }        
             wsfText.text = "wood:100 stone:100";
         }
@@ -81,7 +81,7 @@ public class Tool_select : MonoBehaviour {
             item_store.tool05 = 1;
             item_store.wood = item_store.wood - 550;
             item_store.stone = item_store.stone - 550;
-            ImgCraftTool[5].active = false;
+            ImgCraftTool[4].active = false;
             }        
             wsfText.text = "wood:550 stone:550";
         }
@@ -96,7 +96,7 @@ public class Tool_select : MonoBehaviour {
             item_store.tool06 = 1;
             item_store.wood = item_store.wood - 2000;
             item_store.stone = item_store.stone - 2500;
-            ImgCraftTool[6].active = false;
+            ImgCraftTool[5].active = false;
             }        
             wsfText.text = "wood:2000 stone:2500";
         }
@@ -110,7 +110,7 @@ public class Tool_select : MonoBehaviour {
             if(item_store.wood >= 1000){
             item_store.tool07 = 1;
             item_store.wood = item_store.wood - 1000;
-            ImgCraftTool[7].active = false;
+            ImgCraftTool[6].active = false;
             }        
             wsfText.text = "wood:1000";
         }

@@ -16,12 +16,11 @@ public class eat_collider : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs every physics step while overlapping, so water rises by 1 per step. The check lets it
-    /// reach 151.
+    /// Runs every physics step while overlapping, so water rises by 1 per step, up to 150.
     /// </summary>
     void OnTriggerStay(Collider other) {
         if (other.tag == "water"){
-            if(player_Hp.pl_water <= 150){
+            if(player_Hp.pl_water < 150){
                 player_Hp.pl_water += 1;
             }
         }
