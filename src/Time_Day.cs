@@ -123,7 +123,7 @@ public class Time_Day : MonoBehaviour {
             ranPos += player.transform.position;
 
             // Only the Default layer is hit.
-            if(Physics.Raycast(ranPos, ranPos + Vector3.down*500, out hit, 500, 1<<0)){
+            if(Physics.Raycast(ranPos, Vector3.down, out hit, 500, 1<<0)){
             
                 UnityEngine.AI.NavMeshHit navHit;
                 // Keeps only hit points within 1 unit of NavMesh area 0.

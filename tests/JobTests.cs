@@ -53,8 +53,11 @@ public class JobTests {
 
     [Fact]
     public void EnemyFallsAtDaybreakOnDemandAndDayPlusOneTimesTheFirstNight() {
+        // 400 up and 3000 out, only a ray cast straight down meets the ground within 500.
+        GameObject.Find("Player").transform.position = new Vector3(3000, 400, 0);
         Play("wait 1");
         GameObject enemy = GameObject.FindGameObjectWithTag("enemy");
+        Assert.InRange(enemy.transform.position.x, 2701, 3299);
         Assert.Equal(250, enemy.transform.position.y);
         Assert.Equal(-1, enemy.transform.forward.y, 3);
         Assert.Equal(-10, enemy.GetComponent<Rigidbody>().velocity.y, 3);
