@@ -130,7 +130,7 @@ public class Time_Day : MonoBehaviour {
                 if (UnityEngine.AI.NavMesh.SamplePosition(hit.point, out navHit, 1.0f, 1 << 0)){
 
                     // Spawned 250 units up and aimed down at the hit point.
-                    var projectileObj = Instantiate (projectiles[0], new Vector3(hit.point.x,250,hit.point.z), Quaternion.identity) as GameObject;
+                    var projectileObj = Instantiate (projectiles[0], new Vector3(hit.point.x,250,hit.point.z), Quaternion.identity);
                     projectileObj.transform.LookAt(hit.point);
                     projectileObj.GetComponent<Rigidbody>().AddForce(projectileObj.transform.forward * 500);
                     projectileObj.GetComponent<ETFXProjectileScript>().impactNormal = hit.normal;
