@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: plays the Unity player's part. Builds the scene the editor would hold, then reads
+/// Plays the Unity player's part. Builds the scene the editor would hold, then reads
 /// host events from standard input, one a line, and prints what the scene shows after each.
 /// </summary>
 public static class Program {

@@ -5,10 +5,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test plays the start's own scene through its event lines.</summary>
-public class JobTests {
+/// <summary>Each test plays the example's own scene through its event lines.</summary>
+public class ScriptTests {
 
-    public JobTests() {
+    public ScriptTests() {
         Host.Clear();
         item_store.tool02 = item_store.tool03 = item_store.tool04 = item_store.tool05 = item_store.tool06 = item_store.tool07 = 0;
         Tool_select.numTool = 0;
